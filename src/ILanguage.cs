@@ -1,0 +1,43 @@
+public class ILanguage
+{
+    public string tutorial_10 { get; protected set; }
+    public string tutorial_20 { get; protected set; }
+    public string tutorial_21 { get; protected set; }
+    public string tutorial_22 { get; protected set; }
+    public string tutorial_30 { get; protected set; }
+    public string tutorial_40 { get; protected set; }
+    public string tutorial_50 { get; protected set; }
+    public string tutorial_60 { get; protected set; }
+    public string tutorial_70 { get; protected set; }
+    public string tutorial_80 { get; protected set; }
+    public string tutorial_81 { get; protected set; }
+    public string tutorial_82 { get; protected set; }
+    public string tutorial_83 { get; protected set; }
+    public string tutorial_90 { get; protected set; }
+    public string tutorial_100 { get; protected set; }
+    public string tutorial_name1 { get; protected set; }
+    public string tutorial_name2 { get; protected set; }
+    public string tutorial_name3 { get; protected set; }
+    public string soldFor { get; protected set; }
+    public string ticketsBought { get; protected set; }
+    public string emptyParking { get; protected set; }
+    public string checkInternetConnection { get; protected set; }
+    public string dailyMessagePart1 { get; protected set; }
+    public string dailyMessagePart2 { get; protected set; }
+    public string dailyMessagePart3 { get; protected set; }
+    public string boughtTicketsPart1 { get; protected set; }
+    public string boughtTicketsPart2 { get; protected set; }
+    public string name { get; protected set; }
+    public string nextAuction { get; protected set; }
+    public string noAuctions { get; protected set; }
+    public string repairConfirm { get; protected set; }
+    public string errorNameTooLong { get; protected set; }
+    public string errorNameEmpty { get; protected set; }
+    public string errorNameTooShort { get; protected set; }
+    public string none { get; protected set; }
+    public string frontEnd { get; protected set; }
+    public string backEnd { get; protected set; }
+    public string roof { get; protected set; }
+    public string side { get; protected set; }
+    public string interior { get; protected set; }
+}
