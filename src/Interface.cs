@@ -26,6 +26,7 @@ public class Interface : MonoBehaviour
     public static MessagePanel messagePanel;
     public static SetNamePanel setNamePanel;
     public static QuestionPanel questionPanel;
+    public static BottomExitPanel bottomExitPanel;
 
     /// <summary>
     /// Each Find path must match the child name exactly, e.g. the repair panel lives under
@@ -56,6 +57,7 @@ public class Interface : MonoBehaviour
         messagePanel = transform.Find("MessagePanel").GetComponent<MessagePanel>();
         setNamePanel = transform.Find("SetNamePanel").GetComponent<SetNamePanel>();
         questionPanel = transform.Find("QuestionPanel").GetComponent<QuestionPanel>();
+        bottomExitPanel = transform.Find("BottomExitPanel").GetComponent<BottomExitPanel>();
 
     }
 

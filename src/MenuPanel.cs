@@ -109,12 +109,14 @@ public class MenuPanel : MonoBehaviour
     public void OnAuction()
     {
         Interface.auctionChoosePanel.ShowPanel();
+        Interface.bottomExitPanel.ShowPanel();
         HidePanel();
     }
 
     public void OnParking()
     {
         Interface.parkingPanel.ShowPanel();
+        Interface.bottomExitPanel.ShowPanel();
         HidePanel();
     }
 
@@ -122,6 +124,7 @@ public class MenuPanel : MonoBehaviour
     {
 
         Interface.buyTicketsPanel.ShowPanel();
+        Interface.bottomExitPanel.ShowPanel();
         HidePanel();
         // Purchases start only after the tutorial is completed.
         if (SaveLoad.gameData.settings.tutorialCompleted == true)
