@@ -39,19 +39,11 @@ public static class Game
     }
 
     /// <summary>
-    /// What the last show printed.
-    /// </summary>
-    public static string shown(string output)
-    {
-        return output.Substring(output.LastIndexOf("> show"));
-    }
-
-    /// <summary>
-    /// The text or picture that the last show printed for the object at path.
+    /// The text or picture that the last show in output printed for the object at path.
     /// </summary>
     public static string at(string output, string path)
     {
-        foreach (string line in shown(output).Split('\n'))
+        foreach (string line in output.Substring(System.Math.Max(0, output.LastIndexOf("> show"))).Split('\n'))
         {
             if (line.StartsWith(path + ": "))
             {
