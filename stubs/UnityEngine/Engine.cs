@@ -41,11 +41,9 @@ namespace UnityEngine
     {
         public Rect(float x, float y, float width, float height)
         {
-            this.width = width;
             this.height = height;
         }
 
-        public float width { get; private set; }
         public float height { get; private set; }
     }
 
