@@ -53,4 +53,27 @@ public class ParkingTests
         Assert.Equal("button off", Game.at(output, row + "RepairButton"));
         Assert.True(Game.load(folder).player.parking[0].repaired);
     }
+
+    [Fact]
+    public void aSecondRowsButtonsRepairAndSellTheSecondCar()
+    {
+        string folder = Game.folder();
+        Game.save(folder, data =>
+        {
+            Game.parkCar(data, 0);
+            Game.parkCar(data, 3);
+        });
+        Car first = Game.load(folder).player.parking[0];
+        int condition = Game.load(folder).player.parking[1].condition;
+        string second = row.Replace("(Clone)/", "(Clone)[2]/");
+        string output = Game.play(folder, parking + "click " + second + "RepairButton; wait 1; click " + garage + "(0); "
+            + "click Interface/QuestionPanel/YesButton; wait 1; show; click " + second + "SoldButton; wait 30; show");
+
+        Assert.Equal(condition + 10 + "%", Game.at(output.Split("> show")[1], second + "DamageIcon/DamageText"));
+        Assert.Equal("Infaynity G69", Game.at(output, "Interface/AuctionPanel/CarFullNameText"));
+        Car parked = Assert.Single(Game.load(folder).player.parking);
+        Assert.Equal(first.carID, parked.carID);
+        Assert.Equal(first.condition, parked.condition);
+        Assert.False(parked.repaired);
+    }
 }

@@ -1,7 +1,8 @@
 /*
  * The engine stand-in's player, in place of the engine's: it loads a scene that the host has built,
  * then reads commands from standard input, one a line, and runs one frame after each:
- *   show               every active object that shows something, one line each, by path
+ *   show               every active object that shows something, one line each, by path; the
+ *                      second and later siblings that share a name are Name[2], Name[3], ...
  *   click PATH         clicks the Button at PATH if it is active and interactable
  *   type PATH TEXT     sets the InputField's text; a frame passes as it is typed, then its
  *                      end-of-edit event fires
@@ -134,7 +135,14 @@ namespace UnityEngine
         {
             string[] parts = path.Split('/', 2);
             GameObject root = scene.Find(gameObject => gameObject.name == parts[0]);
-            Transform transform = root == null ? null : parts.Length > 1 ? root.transform.Find(parts[1]) : root.transform;
+            Transform transform = root == null ? null : root.transform;
+            foreach (string part in parts.Length > 1 ? parts[1].Split('/') : new string[0])
+            {
+                if (transform != null && part.Length > 0)
+                {
+                    transform = transform.children.Find(child => label(child) == part);
+                }
+            }
             T found = transform == null ? default(T) : transform.GetComponent<T>();
             if (found == null)
             {
@@ -199,8 +207,18 @@ namespace UnityEngine
             }
             foreach (Transform child in gameObject.transform.children)
             {
-                show(child.gameObject, path + "/" + child.name);
+                show(child.gameObject, path + "/" + label(child));
             }
+        }
+
+        /// <summary>
+        /// The child's name in a path; the second and later siblings that share it also get their
+        /// position among those siblings: "Name[2]".
+        /// </summary>
+        private static string label(Transform child)
+        {
+            int position = child.parent.children.FindAll(sibling => sibling.name == child.name).IndexOf(child) + 1;
+            return position > 1 ? child.name + "[" + position + "]" : child.name;
         }
 
         /// <summary>
