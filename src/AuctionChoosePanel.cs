@@ -15,7 +15,8 @@ public class AuctionChoosePanel:PanelMain
     /// </summary>
     public static List<Auction> actualAuctionList = new List<Auction>();
     /// <summary>
-    /// Upcoming auctions; Start fills it with 5 and each skip removes one and adds one, keeping 5.
+    /// Upcoming auctions; the first Start fills it with 5 and each skip removes one and adds one,
+    /// keeping 5.
     /// </summary>
     public static List<Auction> auctionList = new List<Auction>();
     /// <summary>
@@ -24,8 +25,8 @@ public class AuctionChoosePanel:PanelMain
     public Image carImage;
 
     /// <summary>
-    /// RefreshAuctionGallery loops over this count but indexes nextAuctionsItems and auctionList,
-    /// so both need at least as many entries.
+    /// Photo slots for LoadGallery. RefreshAuctionGallery and Start loop over auctionList, so
+    /// nextAuctionsItems needs at least as many entries.
     /// </summary>
     public List<GameObject> galleryItems = new List<GameObject>();
     public List<GameObject> nextAuctionsItems = new List<GameObject>();
@@ -110,8 +111,10 @@ public class AuctionChoosePanel:PanelMain
         });
 
 
-        // Fills the upcoming queue first so MoveItem has an auction at index 0.
-        AddAuction();
+        // Fills the upcoming queue first so MoveItem has an auction at index 0; a queue kept from an
+        // earlier panel is used as it is.
+        if (auctionList.Count == 0)
+            AddAuction();
         RefreshAuctionGallery();
 
         MoveItem();
@@ -260,7 +263,7 @@ public class AuctionChoosePanel:PanelMain
 
     private void RefreshAuctionGallery()
     {
-        for (int i=0;i< galleryItems.Count;i++)
+        for (int i=0;i< auctionList.Count;i++)
         {
             nextAuctionsItems[i].GetComponent<Image>().sprite = auctionList[i].car.getPicture();
         }

@@ -29,8 +29,8 @@ public class BottomExitPanel : MonoBehaviour
 
     public void ShowPanel()
     {
-        animator.SetBool("state", true);
         gameObject.SetActive(true);
+        animator.SetBool("state", true);
     }
 
     public void HidePanel()

@@ -18,11 +18,11 @@ public class GameData
 
     private int getAppVersionCode()
     {
-       AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-       AndroidJavaObject currentActivity = up.GetStatic<AndroidJavaObject>("currentActivity");
-       AndroidJavaObject context = currentActivity.Call<AndroidJavaObject>("getApplicationContext");
-       AndroidJavaObject packageManager = context.Call<AndroidJavaObject>("getPackageManager");
-       AndroidJavaObject packageInfo = packageManager.Call<AndroidJavaObject>("getPackageInfo", context.Call<AndroidJavaObject>("getPackageName"), 0);
+       using AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+       using AndroidJavaObject currentActivity = up.GetStatic<AndroidJavaObject>("currentActivity");
+       using AndroidJavaObject context = currentActivity.Call<AndroidJavaObject>("getApplicationContext");
+       using AndroidJavaObject packageManager = context.Call<AndroidJavaObject>("getPackageManager");
+       using AndroidJavaObject packageInfo = packageManager.Call<AndroidJavaObject>("getPackageInfo", context.Call<AndroidJavaObject>("getPackageName"), 0);
        int ver = packageInfo.Get<int>("versionCode");
 
         return ver;

@@ -36,8 +36,8 @@ public class PanelMain : MonoBehaviour
 
     public virtual void ShowPanel()
     {
-        animator.SetBool("state", true);
         ShowSilent();
+        animator.SetBool("state", true);
     }
 
     /// <summary>

@@ -26,7 +26,7 @@ public static class SaveLoad
         if (File.Exists(path))
         {
             BinaryFormatter bf = new BinaryFormatter();
-            FileStream file = File.Open(path, FileMode.Open);
+            using FileStream file = File.Open(path, FileMode.Open);
             GameData data = (GameData)bf.Deserialize(file);
             file.Close();
             Debug.Log("GameData file loaded ver.: " + data.versionCode + " | Game ver.: " + gameData.versionCode);

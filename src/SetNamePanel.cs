@@ -129,13 +129,13 @@ public class SetNamePanel : MonoBehaviour
     public void HidePanel()
     {
         active = false;
-        gameObject.SetActive(false);
 
         animator.SetBool("state", false);
     }
     public void HideSilent()
     {
         active = false;
+        gameObject.SetActive(false);
         Interface.BlockScreen(false);
         Interface.BlockTopBar(false);
     }

@@ -144,6 +144,7 @@ public class Tutorial
 
         steps.Add(delegate()
         {
+            Interface.auctionChoosePanel.transform.Find("StartAuctionButton").GetComponent<Button>().onClick.RemoveListener(nextStepUnityAction());
             tutorialObject = Interface.auctionPanel.transform.Find("TradeButton").GetComponent<Transform>();
             tutorialObject.GetComponent<Button>().onClick.AddListener(nextStepUnityAction());
             Interface.tutorialBlocker.SetBlocker2(true, tutorialObject);
@@ -320,6 +321,7 @@ public class Tutorial
 
         steps.Add(delegate()
         {
+            Interface.menuPanel.transform.Find("MenuButtonBuyTickets").GetComponent<Button>().onClick.RemoveListener(nextStepUnityAction());
             Interface.tutorialBlocker.gameObject.SetActive(false);
             Interface.messagePanel.Set(GameController.language.tutorial_100, nextStepUnityAction());
             Interface.messagePanel.ShowPanel();

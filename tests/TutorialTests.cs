@@ -23,7 +23,8 @@ public class TutorialTests
             + "click Interface/QuestionPanel/YesButton; wait 1; " + ok
             + "click " + row + "SoldButton; wait 30; click Interface/WinAuctionPanel/OkButton; wait 1; " + ok
             + "click Interface/TopPanel; wait 1; click Interface/MenuPanel/MenuButtonBuyTickets; wait 1; show; "
-            + ok + "show", "--seed 5");
+            + ok + "show; click Interface/BottomExitPanel/BackButton; wait 1; click Interface/MenuPanel/MenuButtonBuyTickets; wait 1; "
+            + "click Interface/BottomExitPanel/BackButton; wait 1; click Interface/MenuPanel/MenuButtonAuction; wait 1; click Interface/AuctionChoosePanel/StartAuctionButton; wait 1", "--seed 5");
 
         Assert.Contains("Welcome Alexander to the game", output);
         Assert.Contains("WinAuctionPanel/WinnerIcon: image Auctioneers/Player", output.Split("> show")[2]);
@@ -31,6 +32,7 @@ public class TutorialTests
         Assert.DoesNotContain("not active", output);
         Assert.Null(Game.at(output, "Interface/MessagePanel/MessageText"));
         Assert.Equal("$0.99", Game.at(output, "Interface/BuyTicketsPanel/Offer1/PriceText"));
+        Assert.DoesNotContain("GameData file saved", output.Substring(output.IndexOf("> click Interface/BottomExitPanel")));
         Assert.True(Game.load(folder).settings.tutorialCompleted);
         Assert.Equal("Alexander", Game.load(folder).player.nickname);
 

@@ -207,9 +207,13 @@ namespace UnityEngine
     /// The Android device stand-in: every object it hands out is the device itself, and any field
     /// read of it is the installed version code.
     /// </summary>
-    public class AndroidJavaObject
+    public class AndroidJavaObject : IDisposable
     {
         internal static int versionCode = 1;
+
+        public void Dispose()
+        {
+        }
 
         public T Call<T>(string methodName, params object[] args)
         {
