@@ -45,7 +45,7 @@ public class AuctionPanel : PanelMain
         currentAuctioneerName = transform.FindChild("AuctionerBidText").GetComponent<Text>();
         timerImage = transform.FindChild("TimerImage").GetComponent<Image>();
         bidButton = transform.FindChild("TradeButton").GetComponent<Button>();
-        galleryContent = galleryContent = transform.FindChild("CarGallery/Viewport/Content/GalleryItem/").GetComponent<RectTransform>();
+        galleryContent = transform.FindChild("CarGallery/Viewport/Content/GalleryItem/").GetComponent<RectTransform>();
         // Each click bids once and sets clickCount, which Update uses to lock the button until a
         // rival outbids.
         bidButton.onClick.AddListener(() =>
@@ -87,7 +87,7 @@ public class AuctionPanel : PanelMain
         // Refreshes the bid info once before begin so the screen is filled before the first
         // callback.
         updateBidInfoEvent();
-        auction.begin(new Auction.AuctionEvent(updateTimerEvent), new Auction.AuctionEvent(updateBidInfoEvent), new Auction.AuctionEvent(endEvent));
+        auction.begin(updateTimerEvent, updateBidInfoEvent, endEvent);
         AudioController.instance.play(AudioKey.StartAuction);
         AudioController.instance.play(AudioKey.AuctionTheme);
         AudioController.instance.play(AudioKey.Timer);

@@ -20,7 +20,7 @@ public class GameController : MonoBehaviour
     void Awake()
     {
         instance = this;
-        language = Application.systemLanguage == SystemLanguage.Polish ? (ILanguage)new LanguagePolish() : new LanguageEnglish();
+        language = Application.systemLanguage == SystemLanguage.Polish ? new LanguagePolish() : new LanguageEnglish();
         PicturesDictionary.init();
         Car.init();
         Workshop.init();

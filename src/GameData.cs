@@ -23,9 +23,7 @@ public class GameData
        using AndroidJavaObject context = currentActivity.Call<AndroidJavaObject>("getApplicationContext");
        using AndroidJavaObject packageManager = context.Call<AndroidJavaObject>("getPackageManager");
        using AndroidJavaObject packageInfo = packageManager.Call<AndroidJavaObject>("getPackageInfo", context.Call<AndroidJavaObject>("getPackageName"), 0);
-       int ver = packageInfo.Get<int>("versionCode");
-
-        return ver;
+       return packageInfo.Get<int>("versionCode");
     }
     public bool updateVersion()
     {
