@@ -103,7 +103,7 @@ public class AuctionChoosePanel:PanelMain
             AddAuctionItem();
             RefreshAuctionGallery();
 
-            ShowNewActionFromItem();
+            ShowNewAuctionFromItem();
         });
         beginAuctionButton.onClick.AddListener(()=> 
         {
@@ -122,7 +122,7 @@ public class AuctionChoosePanel:PanelMain
         AddAuctionItem();
         RefreshAuctionGallery();
 
-        ShowNewActionFromItem();
+        ShowNewAuctionFromItem();
 
         if (auctionList.Count <= 0)
         {
@@ -175,7 +175,7 @@ public class AuctionChoosePanel:PanelMain
     /// <summary>
     /// Requires actualAuctionList to hold at least one auction.
     /// </summary>
-    private void ShowNewActionFromItem()
+    private void ShowNewAuctionFromItem()
     {
         auction = new Auction(actualAuctionList[0].car);
         carNameText.text = actualAuctionList[0].car.brandName + " " + actualAuctionList[0].car.modelName;
@@ -221,20 +221,19 @@ public class AuctionChoosePanel:PanelMain
         while (true)
         {
 
-            // True here means the drawn carID was not found in the queue.
-            bool existInList = true;
+            bool notInList = true;
             Car c = Car.getAllCarsReadOnly()[UnityEngine.Random.Range(0, Car.getAllCarsReadOnly().Count)];
 
             foreach (Auction a in auctionList)
             {
                 if (a.car.carID == c.carID)
                 {
-                    existInList = false;
+                    notInList = false;
                     break;
                 }      
             }
 
-            if (existInList)
+            if (notInList)
             {
                 auctionList.Add(new Auction(new Car(c)));
                 break;

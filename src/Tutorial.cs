@@ -93,7 +93,7 @@ public class Tutorial
             tutorialObject = Interface.topPanel.transform.FindChild("CashImage/CashCount").GetComponent<Transform>();
             Interface.messagePanel.Set(GameController.language.tutorial_20, nextStepUnityAction());
             Interface.messagePanel.ShowPanel();
-            Interface.tutorialBlocker.SetBlocker2(false, tutorialObject);
+            Interface.tutorialBlocker.SetBlocker(false, tutorialObject);
         });
 
         steps.Add(delegate()
@@ -101,7 +101,7 @@ public class Tutorial
             tutorialObject = Interface.topPanel.transform.FindChild("TrendIcon").GetComponent<Transform>();
             Interface.messagePanel.Set(GameController.language.tutorial_21, nextStepUnityAction());
             Interface.messagePanel.ShowPanel();
-            Interface.tutorialBlocker.SetBlocker2(false, tutorialObject);
+            Interface.tutorialBlocker.SetBlocker(false, tutorialObject);
         });
 
         steps.Add(delegate()
@@ -109,17 +109,17 @@ public class Tutorial
             tutorialObject = Interface.topPanel.transform.FindChild("TicketsImage/TicketCount").GetComponent<Transform>();
             Interface.messagePanel.Set(GameController.language.tutorial_22, nextStepUnityAction());
             Interface.messagePanel.ShowPanel();
-            Interface.tutorialBlocker.SetBlocker2(false, tutorialObject);
+            Interface.tutorialBlocker.SetBlocker(false, tutorialObject);
         });
 
         steps.Add(delegate()
         {
-            // Steps that wait for a click pass true to SetBlocker2 and register nextStep on the
+            // Steps that wait for a click pass true to SetBlocker and register nextStep on the
             // highlighted button. Steps that only explain an element pass false and advance when
             // the message closes.
             tutorialObject = Interface.auctionChoosePanel.transform.Find("NextAuctionButton").GetComponent<Transform>();
             tutorialObject.GetComponent<Button>().onClick.AddListener(nextStepUnityAction());
-            Interface.tutorialBlocker.SetBlocker2(true, tutorialObject);
+            Interface.tutorialBlocker.SetBlocker(true, tutorialObject);
         });
 
 
@@ -138,7 +138,7 @@ public class Tutorial
         {
             tutorialObject = Interface.auctionChoosePanel.transform.Find("StartAuctionButton").GetComponent<Transform>();
             tutorialObject.GetComponent<Button>().onClick.AddListener(nextStepUnityAction());
-            Interface.tutorialBlocker.SetBlocker2(true, tutorialObject);
+            Interface.tutorialBlocker.SetBlocker(true, tutorialObject);
         });
 
 
@@ -147,7 +147,7 @@ public class Tutorial
             Interface.auctionChoosePanel.transform.Find("StartAuctionButton").GetComponent<Button>().onClick.RemoveListener(nextStepUnityAction());
             tutorialObject = Interface.auctionPanel.transform.Find("TradeButton").GetComponent<Transform>();
             tutorialObject.GetComponent<Button>().onClick.AddListener(nextStepUnityAction());
-            Interface.tutorialBlocker.SetBlocker2(true, tutorialObject);
+            Interface.tutorialBlocker.SetBlocker(true, tutorialObject);
         });
 
 
@@ -163,7 +163,7 @@ public class Tutorial
         steps.Add(delegate()
         {
             tutorialObject = Interface.auctionPanel.transform.Find("TradeButton").GetComponent<Transform>();
-            Interface.tutorialBlocker.SetBlocker2(true, tutorialObject);
+            Interface.tutorialBlocker.SetBlocker(true, tutorialObject);
         });
 
 
@@ -176,7 +176,7 @@ public class Tutorial
         steps.Add(delegate()
         {
             tutorialObject = Interface.auctionPanel.transform.Find("TradeButton").GetComponent<Transform>();
-            Interface.tutorialBlocker.SetBlocker2(true, tutorialObject);
+            Interface.tutorialBlocker.SetBlocker(true, tutorialObject);
         });
 
         steps.Add(delegate()
@@ -194,13 +194,13 @@ public class Tutorial
             // explanation.
             tutorialObject = Interface.winAuctionPanel.transform.Find("OkButton").GetComponent<Transform>();
             tutorialObject.GetComponent<Button>().onClick.AddListener(nextStepUnityAction());
-            Interface.tutorialBlocker.SetBlocker2(true, tutorialObject);
+            Interface.tutorialBlocker.SetBlocker(true, tutorialObject);
         });
 
         steps.Add(delegate()
         {
             tutorialObject = Interface.topPanel.GetComponent<Transform>();
-            Interface.tutorialBlocker.SetBlocker2(false, tutorialObject);
+            Interface.tutorialBlocker.SetBlocker(false, tutorialObject);
             Interface.messagePanel.Set(GameController.language.tutorial_70, nextStepUnityAction());
             Interface.messagePanel.ShowPanel();
         });
@@ -209,7 +209,7 @@ public class Tutorial
         {
             tutorialObject = Interface.topPanel.GetComponent<Transform>();
             tutorialObject.GetComponent<Button>().onClick.AddListener(nextStepUnityAction());
-            Interface.tutorialBlocker.SetBlocker2(true, tutorialObject);
+            Interface.tutorialBlocker.SetBlocker(true, tutorialObject);
         });
 
         steps.Add(delegate()
@@ -217,7 +217,7 @@ public class Tutorial
             Interface.topPanel.GetComponent<Button>().onClick.RemoveListener(nextStepUnityAction());
             tutorialObject = Interface.menuPanel.transform.Find("MenuButtonParking").GetComponent<Transform>();
             tutorialObject.GetComponent<Button>().onClick.AddListener(nextStepUnityAction());
-            Interface.tutorialBlocker.SetBlocker2(true, tutorialObject);
+            Interface.tutorialBlocker.SetBlocker(true, tutorialObject);
         });
 
         steps.Add(delegate()
@@ -234,7 +234,7 @@ public class Tutorial
             // auction.
             tutorialObject = Interface.parkingPanel.transform.Find("Scroll View/Viewport/Content").GetChild(0).Find("ParkingPanelItem/RepairButton").GetComponent<Transform>();
             tutorialObject.GetComponent<Button>().onClick.AddListener(nextStepUnityAction());
-            Interface.tutorialBlocker.SetBlocker2(true, tutorialObject);
+            Interface.tutorialBlocker.SetBlocker(true, tutorialObject);
         });
 
         steps.Add(delegate()
@@ -256,7 +256,7 @@ public class Tutorial
             // Confirming the repair in the question panel advances the script.
             Interface.questionPanel.transform.Find("YesButton").GetComponent<Button>().onClick.AddListener(nextStepUnityAction());
             tutorialObject = Interface.repairGaragePanel.transform.Find("Viewport/Content/GarageItem (0)").GetComponent<Transform>();
-            Interface.tutorialBlocker.SetBlocker2(true, tutorialObject);
+            Interface.tutorialBlocker.SetBlocker(true, tutorialObject);
         });
 
         steps.Add(delegate()
@@ -277,7 +277,7 @@ public class Tutorial
             // repaired car.
             tutorialObject = Interface.parkingPanel.transform.Find("Scroll View/Viewport/Content").GetChild(0).Find("ParkingPanelItem/SoldButton").GetComponent<Transform>();
             tutorialObject.GetComponent<Button>().onClick.AddListener(nextStepUnityAction());
-            Interface.tutorialBlocker.SetBlocker2(true, tutorialObject);
+            Interface.tutorialBlocker.SetBlocker(true, tutorialObject);
         });
 
         steps.Add(delegate()
@@ -291,14 +291,14 @@ public class Tutorial
         {
             Interface.winAuctionPanel.transform.Find("OkButton").GetComponent<Button>().onClick.RemoveListener(nextStepUnityAction());
             tutorialObject = Interface.topPanel.GetComponent<Transform>();
-            Interface.tutorialBlocker.SetBlocker2(false, tutorialObject);
+            Interface.tutorialBlocker.SetBlocker(false, tutorialObject);
 
         });
 
         steps.Add(delegate()
         {
             tutorialObject = Interface.topPanel.GetComponent<Transform>();
-            Interface.tutorialBlocker.SetBlocker2(false, tutorialObject);
+            Interface.tutorialBlocker.SetBlocker(false, tutorialObject);
             Interface.messagePanel.Set(GameController.language.tutorial_83, nextStepUnityAction());
             Interface.messagePanel.ShowPanel();
         });
@@ -308,7 +308,7 @@ public class Tutorial
         {
             tutorialObject = Interface.topPanel.GetComponent<Transform>();
             tutorialObject.GetComponent<Button>().onClick.AddListener(nextStepUnityAction());
-            Interface.tutorialBlocker.SetBlocker2(true, tutorialObject);
+            Interface.tutorialBlocker.SetBlocker(true, tutorialObject);
         });
 
         steps.Add(delegate()
@@ -316,7 +316,7 @@ public class Tutorial
             Interface.topPanel.GetComponent<Button>().onClick.RemoveListener(nextStepUnityAction());
             tutorialObject = Interface.menuPanel.transform.Find("MenuButtonBuyTickets").GetComponent<Transform>();
             tutorialObject.GetComponent<Button>().onClick.AddListener(nextStepUnityAction());
-            Interface.tutorialBlocker.SetBlocker2(true, tutorialObject);
+            Interface.tutorialBlocker.SetBlocker(true, tutorialObject);
         });
 
         steps.Add(delegate()

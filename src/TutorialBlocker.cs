@@ -18,7 +18,7 @@ public class TutorialBlocker : MonoBehaviour
     /// With waitsForClick the target is the one thing left to press, so the screen and top bar
     /// blocks are lifted; without it the marker only points while a message explains.
     /// </summary>
-    public void SetBlocker2(bool waitsForClick, Transform target)
+    public void SetBlocker(bool waitsForClick, Transform target)
     {
         gameObject.SetActive(true);
         marker.position = target.position;
