@@ -9,7 +9,8 @@ public class Statics
 }
 
 /// <summary>
-/// The rules that the jobs rest on, run in this process on a new game saved in a folder of its own.
+/// The game's rules for auctions, workshops, cars, cash and saves, run in this process on a new game
+/// saved in a folder of its own.
 /// </summary>
 [Collection("statics")]
 public class RuleTests
